@@ -22,17 +22,17 @@ namespace FenreVex.Scheduler
                 {
                     strResult += (Talmevo.Monitor.Security.NormeriaGlobals.strUrl.Replace(".talmevo.com/", "").Replace("https://","") + " - " + reply.LastSuccess.ToString("dd MMM yyyy HH:mm")
                                   + " with " + reply.RunningTriggers.ToString() + " running triggers");
-                    strResult += ("("+(1.0d * reply.RunningTriggersPercent).ToString("0.0")+ "%) ,"
+                    strResult += ("("+reply.RunningTriggersPercent.ToString("0.0")+ "%) ,"
                             + reply.PausedTriggers.ToString() + " paused triggers("
-                            + (1.0d * reply.PausedTriggersPercent).ToString("0.0") + "%).\r\n");
+                            + reply.PausedTriggersPercent.ToString("0.0") + "%).\r\n");
                 }
                 if ((DateTime.Now - reply.LastSuccess).TotalSeconds >= 180)
                 {
                     strResult +=  (Talmevo.Monitor.Security.NormeriaGlobals.strUrl.Replace(".talmevo.com/", "").Replace("https://", "") + " is DOWN , last run = " + reply.LastSuccess.ToString("dd MMM yyyy HH:mm")
                                                   + " with " + reply.RunningTriggers.ToString() + " running triggers");
-                    strResult += ("(" + (1.0d * reply.RunningTriggersPercent).ToString("0.0") + "%) ,"
+                    strResult += ("(" + reply.RunningTriggersPercent.ToString("0.0") + "%) ,"
                             + reply.PausedTriggers.ToString() + " paused triggers("
-                            + (1.0d * reply.PausedTriggersPercent).ToString("0.0") + "%).\r\n");
+                            + reply.PausedTriggersPercent.ToString("0.0") + "%).\r\n");
                 }
                 return strResult;
             }
