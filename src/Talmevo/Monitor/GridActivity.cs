@@ -33,8 +33,7 @@ namespace Talmevo.Monitor
             fview = inflater.Inflate(Resource.Layout.GridListData, container, false);
             Button btnSearch = fview.FindViewById<Button>(Resource.Id.btnSearch);
             LinearLayout linIssueBack = fview.FindViewById<LinearLayout>(Resource.Id.linIssueSetting);
-            string strGrid =NormeriaGlobals.strdata;
-            if(strGrid == "jobs")
+            if(NormeriaGlobals.strdata == "jobs")
             {
                 ListJobs();
             }
@@ -125,8 +124,8 @@ namespace Talmevo.Monitor
 
             }
             }
-            catch (Exception e)
-            { var strMessage=e.Message; }
+            catch (Exception)
+            { }
 
         }
 
