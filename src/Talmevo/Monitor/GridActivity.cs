@@ -114,7 +114,7 @@ namespace Talmevo.Monitor
                 dataPager.NumericButtonCount = 20;
                 dataGrid.ItemsSource = dataPager.PagedSource;
 
-                llinScroll.AddView(dataPager, new Android.Views.ViewGroup.LayoutParams(-1, (int)dataGrid.ConvertDpToPixels(70)));
+                llinScroll.AddView(dataPager, new Android.Views.ViewGroup.LayoutParams(ViewGroup.LayoutParams.MatchParent, (int)dataGrid.ConvertDpToPixels(70)));
                 llinScroll.AddView(dataGrid);
             }
             else
